@@ -1,0 +1,57 @@
+using System;
+using Xunit;
+
+namespace Day4_1
+{
+    public class StringListTests
+    {
+        static StringList Of(params String[] items)
+        {
+            StringList list = new StringList();
+            foreach (String item in items)
+                list.Add(item);
+            return list;
+        }
+
+        [Fact]
+        public void AddPutsNewestFirst()
+        {
+            StringList list = Of("a", "b", "c");
+
+            Assert.Equal(3, list.Length);
+            Assert.Equal(new[] { "c", "b", "a" }, new[] { list[0], list[1], list[2] });
+        }
+
+        [Fact]
+        public void SortOrdersAscending()
+        {
+            StringList list = Of("Otto", "Arvid", "Mira", "Birk");
+
+            list.Sort();
+
+            Assert.Equal(new[] { "Arvid", "Birk", "Mira", "Otto" }, new[] { list[0], list[1], list[2], list[3] });
+        }
+
+        [Fact]
+        public void SetterReplacesOneItem()
+        {
+            StringList list = Of("a", "b", "c");
+
+            list[1] = "x";
+
+            Assert.Equal(new[] { "c", "x", "a" }, new[] { list[0], list[1], list[2] });
+        }
+
+        // 2 is the end of a two-item list; 5 runs off the chain inside the walk.
+        [Theory]
+        [InlineData(2)]
+        [InlineData(5)]
+        public void ReadingOrAssigningPastTheEndThrows(int index)
+        {
+            StringList list = Of("a", "b");
+
+            Assert.Throws<IndexOutOfRangeException>(() => list[index]);
+            Assert.Throws<IndexOutOfRangeException>(() => list[index] = "x");
+        }
+    }
+}
