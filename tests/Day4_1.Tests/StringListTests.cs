@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 namespace Day4_1
@@ -13,13 +14,18 @@ namespace Day4_1
             return list;
         }
 
+        static String[] Items(StringList list)
+        {
+            return Enumerable.Range(0, list.Length).Select(i => list[i]).ToArray();
+        }
+
         [Fact]
         public void AddPutsNewestFirst()
         {
             StringList list = Of("a", "b", "c");
 
             Assert.Equal(3, list.Length);
-            Assert.Equal(new[] { "c", "b", "a" }, new[] { list[0], list[1], list[2] });
+            Assert.Equal(new[] { "c", "b", "a" }, Items(list));
         }
 
         [Fact]
@@ -29,7 +35,7 @@ namespace Day4_1
 
             list.Sort();
 
-            Assert.Equal(new[] { "Arvid", "Birk", "Mira", "Otto" }, new[] { list[0], list[1], list[2], list[3] });
+            Assert.Equal(new[] { "Arvid", "Birk", "Mira", "Otto" }, Items(list));
         }
 
         [Fact]
@@ -39,7 +45,7 @@ namespace Day4_1
 
             list[1] = "x";
 
-            Assert.Equal(new[] { "c", "x", "a" }, new[] { list[0], list[1], list[2] });
+            Assert.Equal(new[] { "c", "x", "a" }, Items(list));
         }
 
         // 2 is the end of a two-item list; 5 runs off the chain inside the walk.
