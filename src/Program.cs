@@ -117,8 +117,7 @@ namespace Day4_1
                     String str = Console.ReadLine();
                     // A non-numeric or out-of-range entry throws here, and the catch below turns
                     // that into another prompt. An empty line converts to 0 rather than throwing.
-                    int numbr = Convert.ToInt32( str );
-                    return numbr;
+                    return Convert.ToInt32( str );
                 }
                 catch
                 {
